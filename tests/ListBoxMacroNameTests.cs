@@ -28,6 +28,16 @@ namespace Common.Tests
             return list;
         }
 
+        static TestListBoxMacroName EditRow(Form form, int index)
+        {
+            var list = NewList(form);
+            list.canDoubleClick = true;
+            form.Show();
+            list.SelectedIndex = index;
+            list.DoubleClickAt(index * 50 + 10);
+            return list;
+        }
+
         [Fact]
         public void PaintsMarkerSelectionAndTitleColours()
         {
@@ -59,11 +69,7 @@ namespace Common.Tests
         {
             using (var form = new Form())
             {
-                var list = NewList(form);
-                list.canDoubleClick = true;
-                form.Show();
-                list.SelectedIndex = 1;
-                list.DoubleClickAt(60);
+                var list = EditRow(form, 1);
 
                 TextBox editor = list.Editor;
                 Assert.True(list.EditorShown);
@@ -85,11 +91,7 @@ namespace Common.Tests
         {
             using (var form = new Form())
             {
-                var list = NewList(form);
-                list.canDoubleClick = true;
-                form.Show();
-                list.SelectedIndex = 0;
-                list.DoubleClickAt(10);
+                var list = EditRow(form, 0);
 
                 list.Editor.Text = text;
                 Press(list.Editor, key);
