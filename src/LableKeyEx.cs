@@ -20,8 +20,13 @@ namespace Common
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics g = e.Graphics;
-            g.DrawPath(new Pen(new SolidBrush(Color.Red)), DrawRoundRect(0, 0, this.Width - 1, this.Height - 1, 15));
-            g.DrawPath(new Pen(new SolidBrush(Color.Red)), DrawRoundRect(10, 0, this.Width - 10, this.Height - 10, 13));
+            using (Pen pen = new Pen(Color.Red))
+            using (System.Drawing.Drawing2D.GraphicsPath outer = DrawRoundRect(0, 0, this.Width - 1, this.Height - 1, 15),
+                                                         inner = DrawRoundRect(10, 0, this.Width - 10, this.Height - 10, 13))
+            {
+                g.DrawPath(pen, outer);
+                g.DrawPath(pen, inner);
+            }
             // Base painting runs after the outlines, so the label text is drawn on top of them.
             base.OnPaint(e);
         }
@@ -46,11 +51,13 @@ namespace Common
         /// </summary>
         public void SetWindowRegion(int width, int height)
         {
-            System.Drawing.Drawing2D.GraphicsPath FormPath = new System.Drawing.Drawing2D.GraphicsPath();
+            System.Drawing.Drawing2D.GraphicsPath FormPath;
             Rectangle rect = new Rectangle(0, 0, width, height);
             // The region clips both painting and mouse hits to the rounded shape.
             FormPath = GetRoundedRectPath(rect, 8);
             this.Region = new Region(FormPath);
+            // The region holds its own copy of the shape, so the path is released here.
+            FormPath.Dispose();
         }
 
         /// <summary>

@@ -256,10 +256,13 @@ namespace Common
         private void DrawSelectItems(PaintEventArgs pe, int Index, Rectangle rec)
         {
             // The background is filled first so that the title and marker are drawn over it.
-            pe.Graphics.FillRectangle(new SolidBrush(_SelectedBackColor), rec);
+            using (Brush _SelectedBackBrush = new SolidBrush(_SelectedBackColor))
+            {
+                pe.Graphics.FillRectangle(_SelectedBackBrush, rec);
+            }
             // Text starts at x 30, clear of the marker at x 10 that is 18 pixels wide, and at
             // rec.Y + 26 when ItemHeight is 50.
-            pe.Graphics.DrawString(((ListBoxItem)this.Items[Index]).Title, this.Font, new SolidBrush(_SelectedColor), 30,
+            pe.Graphics.DrawString(((ListBoxItem)this.Items[Index]).Title, this.Font, SelectedBrush, 30,
                                    rec.Y + (ItemHeight - 24));
             if (((ListBoxItem)this.Items[Index]).CheckImage)
             {
@@ -376,6 +379,7 @@ namespace Common
         {
             PaintEventArgs pe = new PaintEventArgs(this.CreateGraphics(), this.ClientRectangle);
             OnPaint(pe);
+            pe.Graphics.Dispose();
             this.Refresh();
 
             //双击列表时编辑
@@ -455,6 +459,14 @@ namespace Common
             BodyColor = BodyColor.IsEmpty ? Color.LightSteelBlue : BodyColor;
             SelectedColor = SelectedColor.IsEmpty ? Color.White : SelectedColor;
 
+            // The previous paint's brushes and pen are released before new ones are made.
+            if (TitleBrush != null)
+            {
+                TitleBrush.Dispose();
+                DescriptionBrush.Dispose();
+                BorderPens.Dispose();
+                SelectedBrush.Dispose();
+            }
             TitleBrush = new SolidBrush(TitleColor);
             DescriptionBrush = new SolidBrush(DescriptionColor);
             BorderPens = new Pen(BodyColor);
