@@ -85,16 +85,16 @@ namespace Common
             return path;
         }
 
-        private void Type(Control sender, int p_1, double p_2)
+        private void Type(Control sender, int divisor, double tension)
         {
             System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
             path.AddClosedCurve(new Point[] 
             {
-                new Point(0, sender.Height/p_1), new Point(sender.Width/p_1, 0), new Point(sender.Width - sender.Width/p_1, 0), 
-                new Point(sender.Width, sender.Height/p_1), new Point(sender.Width, sender.Height - sender.Height/p_1), 
-                new Point(sender.Width - sender.Width/p_1, sender.Height), new Point(sender.Width/p_1, sender.Height), 
-                new Point(0, sender.Height - sender.Height/p_1) 
-            }, (float)p_2);
+                new Point(0, sender.Height/divisor), new Point(sender.Width/divisor, 0), new Point(sender.Width - sender.Width/divisor, 0), 
+                new Point(sender.Width, sender.Height/divisor), new Point(sender.Width, sender.Height - sender.Height/divisor), 
+                new Point(sender.Width - sender.Width/divisor, sender.Height), new Point(sender.Width/divisor, sender.Height), 
+                new Point(0, sender.Height - sender.Height/divisor) 
+            }, (float)tension);
             sender.Region = new Region(path);
         }
     }
