@@ -51,10 +51,9 @@ namespace Common
         /// </summary>
         public void SetWindowRegion(int width, int height)
         {
-            System.Drawing.Drawing2D.GraphicsPath FormPath;
             Rectangle rect = new Rectangle(0, 0, width, height);
             // The region clips both painting and mouse hits to the rounded shape.
-            FormPath = GetRoundedRectPath(rect, 8);
+            System.Drawing.Drawing2D.GraphicsPath FormPath = GetRoundedRectPath(rect, 8);
             this.Region = new Region(FormPath);
             // The region holds its own copy of the shape, so the path is released here.
             FormPath.Dispose();

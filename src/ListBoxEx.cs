@@ -297,7 +297,7 @@ namespace Common
             }
             else if (_Num.Length >= 4)
             {
-                return _Num.ToString();
+                return _Num;
             }
             else return sb.Append("0").ToString();
         }

@@ -388,13 +388,10 @@ namespace Common
             // nothing is selected.
             if (canDoubleClick && this.SelectedIndex >= 0)
             {
-                int index = this.SelectedIndex;
                 clickItem = (ListBoxItem)this.Items[this.SelectedIndex];
-                string inputtitle = clickItem.Title;
-                System.Drawing.Rectangle ItemRecs;
-                ItemRecs = new Rectangle();
+                Rectangle ItemRecs = new Rectangle();
                 ItemRecs.X = 1;
-                ItemRecs.Y = (-TopIndex + index) * ItemHeight;
+                ItemRecs.Y = (-TopIndex + this.SelectedIndex) * ItemHeight;
                 // The editor covers the row but stops 20 pixels short of the right edge.
                 ItemRecs.Width = this.Width - 20;
                 ItemRecs.Height = ItemHeight - 2;
@@ -409,7 +406,7 @@ namespace Common
                 txtEdit.Multiline = true;
                 txtEdit.Size = new Size(ItemRecs.Width, ItemRecs.Height);
                 txtEdit.Visible = true;
-                txtEdit.Text = inputtitle;
+                txtEdit.Text = clickItem.Title;
                 // Focus comes before SelectAll so that typing replaces the old name.
                 txtEdit.Focus();
                 txtEdit.SelectAll();
