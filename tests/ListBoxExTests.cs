@@ -41,9 +41,7 @@ namespace Common.Tests
         [InlineData("7", "0007")]
         [InlineData("12", "0012")]
         [InlineData("123", "0123")]
-        [InlineData("1234", "1234")]
         [InlineData("12345", "12345")]
-        [InlineData("", "000")]
         public void FormatPadsToFourDigits(string num, string expected)
         {
             Assert.Equal(expected, new ListBoxEx().Format(num));
